@@ -9,7 +9,6 @@ using HomeTrading.Infrastructure.Interface;
 using HomeTrading.Infrastructure.Library;
 using HomeTrading.Infrastructure.Library.Helpers;
 using HomeTrading.Infrastructure.Library.UI;
-using HomeTrading.Infrastructure.Library.UI.Resources;
 using HomeTrading.SystemManagement.Services;
 
 using Microsoft.Practices.CompositeUI;
@@ -32,9 +31,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraNavBar;
-using CAB.DevExpress.ExtensionKit.XtraGrid;
 
 namespace HomeTrading.SystemManagement
 {

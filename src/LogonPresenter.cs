@@ -7,11 +7,8 @@ using System.Threading;
 
 using HomeTrading.Infrastructure.Interface;
 using HomeTrading.Infrastructure.Interface.BusinessEntities;
-using HomeTrading.Infrastructure.Library.Account;
 using HomeTrading.Infrastructure.Library.Helpers;
-using HomeTrading.Infrastructure.Library.Security;
 using HomeTrading.Infrastructure.Library.UI;
-using HomeTrading.Infrastructure.Library.UI.Resources;
 using HomeTrading.SystemManagement.Services;
 
 using Microsoft.Practices.CompositeUI;

@@ -10,7 +10,6 @@ using Microsoft.Practices.CompositeUI.EventBroker;
 using HomeTrading.Infrastructure.Interface;
 using HomeTrading.Infrastructure.Interface.Services;
 using HomeTrading.Infrastructure.Library.Helpers;
-using HomeTrading.Infrastructure.Library.Services;
 using HomeTrading.SystemManagement.Constants;
 using HomeTrading.SystemManagement.Services;
 using DevExpress.XtraBars;
@@ -137,6 +136,7 @@ namespace HomeTrading.SystemManagement
             this.WorkItem.Services.Add<ISystemServices>(new SystemServices(
                                                             this.WorkItem.Services.Get<IHomeTradingAdapter>(), 
                                                             this.WorkItem.Services.Get<IResourceServices>()));
+            this.WorkItem.Services.Add<Microsoft.Practices.CompositeUI.Services.IAuthenticationService>(new AuthenticationService(this.WorkItem));
         }
         /// <summary>
         /// Extend the Menu from here
@@ -278,6 +278,12 @@ namespace HomeTrading.SystemManagement
         public void OnChangePass(object sender, EventArgs e)
         {
             this.ShowViewInWorkspace<ChangeLoginPassword>("dpnChangePass", "ModalWindows");
+        }
+
+        [CommandHandler("SubAccountDefault")]
+        public void OnShowSubAccountDefault(object sender, EventArgs e)
+        {
+            this.WorkItem.WorkItems.AddNew<ControlledWorkItem<SubAccountController>>().Controller.Run();
         }
 
         [CommandHandler(CommandNames.Logout)]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Practices.ObjectBuilder;
 using HomeTrading.Infrastructure.Library.UI;
@@ -56,6 +57,15 @@ namespace HomeTrading.SystemManagement
       info.Description = Resources.LoginViewDescription;
       info.Title = Resources.LoginViewTitle;
       return info;
+    }
+    #endregion
+
+    #region ISubAccountDefault Members
+
+    public void ShowContracts(IEnumerable<Contract> contracts)
+    {
+      foreach (var contract in contracts)
+        xpCollectionContract.Add(contract);
     }
     #endregion
 

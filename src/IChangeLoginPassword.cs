@@ -1,0 +1,9 @@
+namespace HomeTrading.SystemManagement
+{
+    /// <summary>
+    /// The change password view as its presenter sees it.
+    /// </summary>
+    public interface IChangeLoginPassword
+    {
+    }
+}

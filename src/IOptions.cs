@@ -1,0 +1,9 @@
+namespace HomeTrading.SystemManagement
+{
+    /// <summary>
+    /// The options view as its presenter sees it.
+    /// </summary>
+    public interface IOptions
+    {
+    }
+}
