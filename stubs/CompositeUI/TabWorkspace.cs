@@ -18,7 +18,11 @@ namespace Microsoft.Practices.CompositeUI.WinForms
                 page = new TabPage(info == null ? control.Name : info.Title);
                 control.Dock = DockStyle.Fill;
                 page.Controls.Add(control);
-                control.Disposed += delegate { TabPages.Remove(page); page.Dispose(); };
+                control.Disposed += delegate
+                    {
+                        if (!page.Disposing)
+                            page.Dispose();
+                    };
                 TabPages.Add(page);
             }
             SelectedTab = page;
