@@ -11,20 +11,28 @@ namespace Shell
     /// <summary>
     /// The start: does the shell's part for the System Management module and no more.
     /// </summary>
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main()
         {
             Application.EnableVisualStyles();
-
-            var root = new WorkItem();
             // The back-office stand-in works on the copy of its data file that the build puts here.
-            root.Services.Add<IHomeTradingAdapter>(new BackOfficeServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.json")));
+            Application.Run(Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.json")));
+        }
+
+        /// <summary>
+        /// Builds the root WorkItem with the back-office stand-in over that data file, the main
+        /// window and the module. The window asks for a login once it is shown.
+        /// </summary>
+        public static ShellForm Start(string dataFile)
+        {
+            var root = new WorkItem();
+            root.Services.Add<IHomeTradingAdapter>(new BackOfficeServer(dataFile));
             var form = new ShellForm(root);
             new Module(root).Load();
             form.Shown += delegate { root.Commands["Login"].Execute(); };
-            Application.Run(form);
+            return form;
         }
     }
 }

@@ -30,6 +30,7 @@ namespace Shell
         /// </summary>
         public ShellForm(WorkItem rootWorkItem)
         {
+            RootWorkItem = rootWorkItem;
             Text = "Home Trading";
             Size = new Size(900, 600);
 
@@ -54,5 +55,7 @@ namespace Shell
             Controls.Add(toolbar);
             Controls.Add(statusStrip);
         }
+
+        public WorkItem RootWorkItem { get; private set; }
     }
 }
