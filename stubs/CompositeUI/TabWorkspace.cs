@@ -1,5 +1,6 @@
 // Stand-in for the Composite UI Application Block (Microsoft.Practices.CompositeUI.WinForms): a
-// workspace that shows each smart part in a tab of its own, titled from the part's smart part info.
+// workspace that shows each smart part in a tab of its own, titled from the part's smart part info;
+// double-clicking a tab closes it.
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
 
@@ -31,6 +32,19 @@ namespace Microsoft.Practices.CompositeUI.WinForms
         public void Close(object smartPart)
         {
             ((Control)smartPart).Dispose();
+        }
+
+        /// <summary>
+        /// Double-clicking a tab closes it, as the close button of a tab would.
+        /// </summary>
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            for (var i = 0; i < TabCount; i++)
+            {
+                if (GetTabRect(i).Contains(e.Location))
+                    Close(TabPages[i].Controls[0]);
+            }
         }
     }
 }
