@@ -23,7 +23,7 @@ namespace HomeTrading.Tests
     {
         private readonly Queue<KeyValuePair<string, Action<Form>>> _steps = new Queue<KeyValuePair<string, Action<Form>>>();
         private readonly List<string> _failures = new List<string>();
-        private readonly HashSet<Form> _handled = new HashSet<Form>();
+        private readonly HashSet<Form> _acting = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
         private DateTime _deadline;
         private int _pending;
@@ -197,10 +197,12 @@ namespace HomeTrading.Tests
             }
             if (_steps.Count == 0)
                 return;
-            var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Text == _steps.Peek().Key && !_handled.Contains(f));
+            // A window still being acted on, or already answered, is not a new one.
+            var form = Application.OpenForms.Cast<Form>().LastOrDefault(
+                f => f.Visible && f.Text == _steps.Peek().Key && f.DialogResult == DialogResult.None && !_acting.Contains(f));
             if (form == null)
                 return;
-            _handled.Add(form);
+            _acting.Add(form);
             var step = _steps.Dequeue();
             // Acts from the message queue, not from the tick, so that a dialog the action opens
             // still gets the timer's ticks.
@@ -214,6 +216,7 @@ namespace HomeTrading.Tests
                     {
                         _failures.Add(ex.ToString());
                     }
+                    _acting.Remove(form);
                     _pending--;
                 }));
         }
