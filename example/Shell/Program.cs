@@ -16,9 +16,19 @@ namespace Shell
         [STAThread]
         static void Main()
         {
+            // Mono's message boxes stay owned by the main window after they close, and on
+            // Environment.Exit Mono finalizes them after GDI+ is shut down, when letting go of
+            // their owner fails the exit; letting go first keeps the exit code.
+            ShellForm form = null;
+            AppDomain.CurrentDomain.ProcessExit += delegate
+                {
+                    foreach (var owned in form.OwnedForms)
+                        owned.Owner = null;
+                };
             Application.EnableVisualStyles();
             // The back-office stand-in works on the copy of its data file that the build puts here.
-            Application.Run(Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.json")));
+            form = Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackOffice.json"));
+            Application.Run(form);
         }
 
         /// <summary>
