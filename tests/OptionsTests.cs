@@ -42,9 +42,7 @@ namespace HomeTrading.Tests
                 session.Then("Hệ thống", box => Session.Press(box, "No")).Click(options, "sbApply");
                 Assert.Equal(_original, File.ReadAllText(_configFile));
 
-                session.Then("Hệ thống", box => Session.Press(box, "Yes"))
-                       .Then("Hệ thống", box => Session.Press(box, "OK"))
-                       .Click(options, "sbApply");
+                Confirm(session, options, "sbApply");
                 var config = Open();
                 Assert.Equal("058C", config.AppSettings.Settings["CustodyCodePrefix"].Value);
                 Assert.Equal("Blue", config.AppSettings.Settings["BuyColor"].Value);
@@ -66,9 +64,7 @@ namespace HomeTrading.Tests
                 var options = ShowOptions(session);
                 Assert.Equal("058C", Session.Find<Control>(options, "teDefaultCustodyCodePrefix").Text);
 
-                session.Then("Hệ thống", box => Session.Press(box, "Yes"))
-                       .Then("Hệ thống", box => Session.Press(box, "OK"))
-                       .Click(options, "sbResetDefault");
+                Confirm(session, options, "sbResetDefault");
                 var config = Open();
                 Assert.Equal("ELR", config.AppSettings.Settings["CustodyCodePrefix"].Value);
                 Assert.Equal("#008000", config.AppSettings.Settings["BuyColor"].Value);
@@ -88,6 +84,16 @@ namespace HomeTrading.Tests
                 session.Then("Đăng nhập", dialog => Session.Press(dialog, "btnExit")).Start();
             session.Click("Options");
             return ((TabControl)session.Root.Workspaces["TabWorkspace"]).SelectedTab.Controls[0];
+        }
+
+        /// <summary>
+        /// Presses the button, answers Yes to its question and closes the MSG_CONFIGURATION_SAVED box.
+        /// </summary>
+        private static void Confirm(Session session, Control options, string button)
+        {
+            session.Then("Hệ thống", box => Session.Press(box, "Yes"))
+                   .Then("Hệ thống", box => Session.Press(box, "OK"))
+                   .Click(options, button);
         }
 
         private static System.Configuration.Configuration Open()
