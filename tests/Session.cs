@@ -204,10 +204,13 @@ namespace HomeTrading.Tests
                 return;
             _acting.Add(form);
             var step = _steps.Dequeue();
-            // Acts from the message queue, not from the tick, so that a dialog the action opens
-            // still gets the timer's ticks.
-            form.BeginInvoke(new Action(() =>
+            // Acts from a timer of its own, not from this one's tick, so that a dialog the action
+            // opens still gets this timer's ticks; and not through BeginInvoke, whose copied
+            // execution context would drop the principal a login sets.
+            var act = new System.Windows.Forms.Timer { Interval = 1 };
+            act.Tick += delegate
                 {
+                    act.Dispose();
                     try
                     {
                         step.Value(form);
@@ -218,7 +221,8 @@ namespace HomeTrading.Tests
                     }
                     _acting.Remove(form);
                     _pending--;
-                }));
+                };
+            act.Start();
         }
     }
 }
