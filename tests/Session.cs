@@ -184,13 +184,14 @@ namespace HomeTrading.Tests
 
         private void OnTick(object sender, EventArgs e)
         {
-            if (_pending == 0)
-                return;
+            // Past the deadline a step is missing, or a window came that no step expects: the
+            // dialogs are closed so that the test ends and fails rather than hangs.
             if (DateTime.Now > _deadline)
             {
-                _failures.Add(_steps.Count == 0 ? "A step did not end" : "No window titled " + _steps.Peek().Key);
+                _failures.Add(_steps.Count == 0 ? "A step or a window did not end" : "No window titled " + _steps.Peek().Key);
                 _steps.Clear();
                 _pending = 0;
+                _timer.Stop();
                 foreach (var modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     modal.Close();
                 return;

@@ -23,6 +23,7 @@ namespace HomeTrading.Tests
                 Assert.Equal("ELR001C000001-Trần Thị Bình", session.Status);
                 Assert.Equal("0001000011", listener.AcctNo);
                 Assert.Equal("ELR001C000001", Thread.CurrentPrincipal.Identity.Name);
+                Assert.True(Thread.CurrentPrincipal.IsInRole("Y"));
             });
         }
 
