@@ -102,7 +102,7 @@ namespace HomeTrading.Tests
         }
 
         /// <summary>
-        /// Logs a teller or customer in through the dialog, as the start does once it is shown.
+        /// Logs a teller in through the login dialog.
         /// </summary>
         public Session LogIn(string userName, string password)
         {
