@@ -118,8 +118,7 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines
     {
-        Combo,
-        Ellipsis
+        Combo
     }
 
     public class EditorButton
@@ -153,14 +152,12 @@ namespace DevExpress.XtraEditors.Mask
 {
     public enum MaskType
     {
-        None,
-        RegEx
+        None
     }
 
     public enum AutoCompleteType
     {
-        Default,
-        None
+        Default
     }
 
     /// <summary>

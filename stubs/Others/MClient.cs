@@ -4,7 +4,7 @@ namespace MClient
 {
     public class MClientCallback
     {
-        public virtual void disconnected()
+        public void disconnected()
         {
         }
     }
