@@ -276,7 +276,7 @@ namespace HomeTrading.SystemManagement
             // btnLogin
             // 
             resources.ApplyResources(this.btnLogin, "btnLogin");
-            this.btnLogin.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnLogin.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnLogin.ImageKey = global::HomeTrading.SystemManagement.Properties.Resources.LoginViewDescription;
             this.btnLogin.Name = "btnLogin";
             this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);

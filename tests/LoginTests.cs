@@ -31,6 +31,7 @@ namespace HomeTrading.Tests
                 session.LogIn("admin", "admin123").Start();
 
                 Assert.Equal("0001-admin", session.Status);
+                Assert.Equal(DialogResult.OK, session.LoginResult);
                 Assert.Equal("0001", Thread.CurrentPrincipal.Identity.Name);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form.Text == "Đăng nhập");
             });

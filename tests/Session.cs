@@ -42,6 +42,11 @@ namespace HomeTrading.Tests
 
         public ShellForm Shell { get; private set; }
 
+        /// <summary>
+        /// The result the login dialog had once its login button was pressed.
+        /// </summary>
+        public DialogResult LoginResult { get; private set; }
+
         public WorkItem Root
         {
             get { return Shell.RootWorkItem; }
@@ -111,6 +116,7 @@ namespace HomeTrading.Tests
                     Find<Control>(dialog, "teUsername").Text = userName;
                     Find<Control>(dialog, "tePassword").Text = password;
                     Press(dialog, "btnLogin");
+                    LoginResult = dialog.DialogResult;
                 });
         }
 
