@@ -156,9 +156,19 @@ namespace HomeTrading.SystemManagement
             EntLibHelper.Debug(string.Format("Change language to {0}", lang));
             foreach (Control control in Controls)
             {
-                // Reapplies localized resources only to the view's direct children, so controls
-                // nested inside tableLayoutPanel and panel1 are not revisited here.
-                _resources.ApplyResources(control, control.Name, new CultureInfo(lang));
+                ApplyResources(control, new CultureInfo(lang));
+            }
+        }
+
+        /// <summary>
+        /// Reapplies the localized resources to the control and to every control nested in it.
+        /// </summary>
+        private void ApplyResources(Control control, CultureInfo culture)
+        {
+            _resources.ApplyResources(control, control.Name, culture);
+            foreach (Control child in control.Controls)
+            {
+                ApplyResources(child, culture);
             }
         }
 
