@@ -179,6 +179,7 @@ namespace HomeTrading.SystemManagement
                     _config.Save(ConfigurationSaveMode.Modified);
                     ConfigurationManager.RefreshSection("appSettings");
                     ConfigurationManager.RefreshSection("virtualScreens");
+                    OnRefeshDefaultValues();
 
                     MessageBox.Show(Properties.Resources.MSG_CONFIGURATION_SAVED,
                                     Properties.Resources.SYSTEM_TITLE, MessageBoxButtons.OK,

@@ -65,6 +65,7 @@ namespace HomeTrading.Tests
                 Assert.Equal("058C", Session.Find<Control>(options, "teDefaultCustodyCodePrefix").Text);
 
                 Confirm(session, options, "sbResetDefault");
+                Assert.Equal("ELR", Session.Find<Control>(options, "teDefaultCustodyCodePrefix").Text);
                 var config = Open();
                 Assert.Equal("ELR", config.AppSettings.Settings["CustodyCodePrefix"].Value);
                 Assert.Equal("#008000", config.AppSettings.Settings["BuyColor"].Value);
