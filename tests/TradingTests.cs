@@ -1,10 +1,16 @@
 using System;
+using System.Data;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using HomeTrading.Infrastructure.Interface;
+using HomeTrading.Infrastructure.Interface.Services;
 using HomeTrading.SystemManagement;
+using HomeTrading.SystemManagement.Services;
+using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace HomeTrading.Tests
@@ -24,6 +30,7 @@ namespace HomeTrading.Tests
                 Assert.Equal("0001000011", listener.AcctNo);
                 Assert.Equal("ELR001C000001", Thread.CurrentPrincipal.Identity.Name);
                 Assert.True(Thread.CurrentPrincipal.IsInRole("Y"));
+                Assert.Null(session.Root.WorkItems.Single().Services.Get<ISystemServices>().Login("customer1", "wrong"));
             });
         }
 
@@ -51,10 +58,47 @@ namespace HomeTrading.Tests
             });
         }
 
+        [Fact]
+        public void CustomerLoginTellsTheBackOfficeThisMachinesNameAndAddress()
+        {
+            var root = new WorkItem();
+            var backOffice = new RecordingBackOffice();
+            root.Services.Add<IHomeTradingAdapter>(backOffice);
+            new Module(root).Load();
+
+            Assert.Null(root.WorkItems.Single().Services.Get<ISystemServices>().Login("customer1", "abc@123"));
+            Assert.Equal(Environment.MachineName, backOffice.Sent.ComputerName);
+            Assert.Contains(backOffice.Sent.IpAddress, Dns.GetHostAddresses(Dns.GetHostName()).Select(a => a.ToString()));
+        }
+
         private static Infrastructure.Interface.BusinessEntities.UserData LogInCustomer(Session session)
         {
             var presenter = session.Root.WorkItems.Single().Items.AddNew<LogonPresenter>();
             return presenter.Login("customer1", "abc@123");
+        }
+
+        /// <summary>
+        /// Keeps the message a trading login sends and answers that no customer matches.
+        /// </summary>
+        private class RecordingBackOffice : IHomeTradingAdapter
+        {
+            public HomeTrading.ObjectBase.Message Sent { get; private set; }
+
+            public string SendMessage(string json)
+            {
+                Sent = JsonConvert.DeserializeObject<HomeTrading.ObjectBase.Message>(json);
+                return "{ \"ErrorCode\": \"-1\" }";
+            }
+
+            public DataSet GetDataFromBoReturnDataSet(string function, string package, string[] names, string[] values)
+            {
+                throw new NotSupportedException();
+            }
+
+            public void ExecBoFunction(string function, string package, string[] names, object[] values, string[] types, string[] directions)
+            {
+                throw new NotSupportedException();
+            }
         }
 
         public class DefaultSubAccountListener

@@ -2,6 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Security.Principal;
 using System.Windows;
 using System.Threading;
@@ -40,8 +43,8 @@ namespace HomeTrading.SystemManagement.Services
 
                 var message = new Message { FunctionName = "Login4Trading", Parms = new object[] { username, md5Password } };
 
-                message.ComputerName = "WORKSTATION-01";
-                message.IpAddress = "192.168.1.189";
+                message.ComputerName = Environment.MachineName;
+                message.IpAddress = Dns.GetHostAddresses(Dns.GetHostName()).First(a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 
                 var jsonMsg = JsonConvert.SerializeObject(message, Formatting.Indented);
 
@@ -79,7 +82,7 @@ namespace HomeTrading.SystemManagement.Services
                 EntLibHelper.Error(ex);
             }
 
-            return this._userData;
+            return null;
         }
 
         public bool Logout(string username)
