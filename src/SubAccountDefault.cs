@@ -221,7 +221,7 @@ namespace HomeTrading.SystemManagement
         // 
         // colCustodyCD
         // 
-        this.colCustodyCD.FieldName = "Tafi ";
+        this.colCustodyCD.FieldName = "CustodyCD";
         this.colCustodyCD.Name = "colCustodyCD";
         this.colCustodyCD.Visible = true;
         this.colCustodyCD.VisibleIndex = 0;

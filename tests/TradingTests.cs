@@ -44,7 +44,7 @@ namespace HomeTrading.Tests
                 Action<Form> read = window =>
                     {
                         var grid = Session.Find<DataGridView>(window, "gcContract");
-                        shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colAccountDisplay"].Value + "|" + r.Cells["colIsDefault"].Value).ToArray();
+                        shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colCustodyCD"].Value + "|" + r.Cells["colAccountDisplay"].Value + "|" + r.Cells["colIsDefault"].Value).ToArray();
                         window.Close();
                     };
 
@@ -54,7 +54,7 @@ namespace HomeTrading.Tests
 
                 LogInCustomer(session);
                 session.Then("Đăng nhập", read).Click("SubAccountDefault");
-                Assert.Equal(new[] { "0001000011 - Thường|True", "0001000012 - Ký quỹ|False" }, shown);
+                Assert.Equal(new[] { "ELR001C000001|0001000011 - Thường|True", "ELR001C000001|0001000012 - Ký quỹ|False" }, shown);
             });
         }
 

@@ -25,6 +25,8 @@ namespace HomeTrading.Infrastructure.Interface.BusinessEntities
     {
         public string AcctNo { get; set; }
 
+        public string CustodyCD { get; set; }
+
         public string AccountDisplay { get; set; }
 
         public bool IsDefault { get; set; }
