@@ -109,13 +109,13 @@ namespace HomeTrading.SystemManagement
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 string tellId = ds.Tables[0].Rows[0]["TLID"].ToString();
-                string userFullName = ds.Tables[0].Rows[0]["TLNAME"].ToString();
-                string userName1 = ds.Tables[0].Rows[0]["TLFULLNAME"].ToString();
+                string tellName = ds.Tables[0].Rows[0]["TLNAME"].ToString();
+                string tellFullName = ds.Tables[0].Rows[0]["TLFULLNAME"].ToString();
 
                 // Events are published before the principal is set, so subscribers do not see the
                 // new identity yet.
-                OnSetStatusUsers(new EventArgs<string>(string.Format("{0}-{1}", tellId, userFullName)));
-                OnSetDefaultSubAccount(new EventArgs<string>(userName1));
+                OnSetStatusUsers(new EventArgs<string>(string.Format("{0}-{1}", tellId, tellName)));
+                OnSetDefaultSubAccount(new EventArgs<string>(tellFullName));
                 var newIdentity = new GenericIdentity(tellId);
                 // The principal has no roles, so any IsInRole check on it returns false.
                 var roles = new string[] { };
@@ -126,11 +126,11 @@ namespace HomeTrading.SystemManagement
                 // that ran authentication.
                 Thread.SetData(
                     Thread.GetNamedDataSlot("TellName"),
-                    userFullName);
+                    tellName);
 
                 Thread.SetData(
                     Thread.GetNamedDataSlot("TellFullname"),
-                     userName1);
+                     tellFullName);
                 Thread.CurrentPrincipal = newUser;
 
                 
