@@ -228,7 +228,7 @@ namespace HomeTrading.SystemManagement
                     if (mClientCallback != null)
                         mClientCallback.disconnected();
 
-                    var mClientService = this.WorkItem.Services.Get<IMClientService>() as IMClientService;
+                    var mClientService = this.WorkItem.Services.Get<IMClientService>();
                     if (mClientService != null)
                         mClientService.Quit();
                    
@@ -256,7 +256,7 @@ namespace HomeTrading.SystemManagement
                     if (mClientCallback != null) 
                         mClientCallback.disconnected();
                    
-                    var mClientService = this.WorkItem.Services.Get<IMClientService>() as IMClientService;
+                    var mClientService = this.WorkItem.Services.Get<IMClientService>();
                     if (mClientService != null)
                         mClientService.Quit();
                 }
