@@ -64,15 +64,13 @@ namespace HomeTrading.SystemManagement
             ISmartPartInfo smartPartInfo;
             if (smartPartInfoType.IsAssignableFrom(typeof(WindowSmartPartInfo)))
             {
-                WindowSmartPartInfo info;
-                WindowSmartPartInfo wspInfo = new WindowSmartPartInfo
+                WindowSmartPartInfo info = new WindowSmartPartInfo
                     {
                         Modal = IsModalWindow,
                         MinimizeBox = false,
                         MaximizeBox = false,
                         ControlBox = true,
                     };
-                info = wspInfo;
                 info.Keys["FormBorderStyle"] = FormBorderStyle.FixedDialog;
                 info.Keys["AcceptButton"] = btnLogin;
                 info.Keys["CancelButton"] = btnExit;
