@@ -111,9 +111,9 @@ namespace HomeTrading.SystemManagement
 
             // Key is the display text and value is the culture name handed to CultureInfo. Only
             // one language is listed, so index 0 is always that entry.
-            var strings = new Dictionary<string, string>();
-            strings.Add("Vietnamese", "vi-VN");
-            cbeLanguage.Properties.Items.AddRange(strings);
+            var languages = new Dictionary<string, string>();
+            languages.Add("Vietnamese", "vi-VN");
+            cbeLanguage.Properties.Items.AddRange(languages);
             cbeLanguage.SelectedIndex = 0;
         }
 
@@ -123,8 +123,8 @@ namespace HomeTrading.SystemManagement
             {
                 // Unboxing throws if nothing is selected (SelectedItem null). The catch below logs
                 // it instead of letting it escape the click handler.
-                var strings = (KeyValuePair<string, string>) cbeLanguage.SelectedItem;
-                _presenter.BrokerLogin(this.teUsername.Text, this.tePassword.Text, strings.Value);
+                var language = (KeyValuePair<string, string>) cbeLanguage.SelectedItem;
+                _presenter.BrokerLogin(this.teUsername.Text, this.tePassword.Text, language.Value);
             }
             catch (Exception ex)
             {
@@ -144,8 +144,8 @@ namespace HomeTrading.SystemManagement
             var cbe = sender as ComboBoxEdit;
             if (cbe != null)
             {
-                var strings = (KeyValuePair<string, string>)cbe.SelectedItem;
-                ChangeLanguage(strings.Value);
+                var language = (KeyValuePair<string, string>)cbe.SelectedItem;
+                ChangeLanguage(language.Value);
             }
         }
 
